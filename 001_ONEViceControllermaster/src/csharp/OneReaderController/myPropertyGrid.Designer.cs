@@ -1,0 +1,78 @@
+using System;
+using System.ComponentModel;
+using System.Windows.Forms;
+using System.Drawing;
+
+namespace OneReaderController
+{
+    public class myPropertyGrid : PropertyGrid
+    {
+        private System.ComponentModel.Container components = null;
+        public myPropertyGrid()
+        {
+            InitializeComponent();
+        }
+
+        protected override void Dispose(bool disposing)
+        {
+            if( disposing )
+            {
+                if(components != null)
+                {
+                    components.Dispose();
+                }
+            }
+            base.Dispose( disposing );
+        }
+
+        private void InitializeComponent()
+		{
+            this.Name = "myPropertyGrid";
+		}
+
+        protected override System.Windows.Forms.Design.PropertyTab CreatePropertyTab(Type tabType)
+        {
+            myTab MyTab = new myTab();
+            return MyTab;
+        }
+    }
+
+    public class myTab : System.Windows.Forms.Design.PropertyTab
+    {
+        public myTab() {}
+        public override System.ComponentModel.PropertyDescriptorCollection GetProperties(Object component, Attribute[] attributes)
+        {
+            PropertyDescriptorCollection pdc;
+            if (attributes != null)
+                pdc = TypeDescriptor.GetProperties(component, attributes);
+            else
+                pdc = TypeDescriptor.GetProperties(component);
+
+            ICustomClass P1 = (ICustomClass)component;
+            PropertyDescriptor[] P2 = new PropertyDescriptor[P1.PublicProperties.Count];
+
+            for (int i = 0; i < P1.PublicProperties.Count; i++)
+            {
+                PropertyDescriptor P = pdc.Find(P1.PublicProperties[i].Name, true);
+                //we must specify its category so it can be displayed
+                P2[i] = TypeDescriptor.CreateProperty(P.ComponentType, P, new CategoryAttribute(P1.PublicProperties[i].Category));
+            }
+                
+            return new PropertyDescriptorCollection(P2);
+        }
+        public override System.ComponentModel.PropertyDescriptorCollection GetProperties(Object component)
+        {
+            return GetProperties(component, null);
+        }
+
+        public override string TabName
+        {
+            get { return "Properties"; }
+        }
+
+        public override System.Drawing.Bitmap Bitmap
+        {
+            get { return new System.Drawing.Bitmap(16,16); }
+        }
+    }
+}

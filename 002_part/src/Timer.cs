@@ -1,0 +1,17 @@
+namespace LLRP
+{
+	public class Timer
+	{
+		private Timer myTimer;
+
+		public Timer()
+		{
+
+		}
+
+		public void Start()
+		{
+			
+		}
+	}
+}
