@@ -709,6 +709,16 @@ namespace OneReaderController
 
         #endregion
 
+        public class updatePropertygridEventArgs : EventArgs
+        {
+            private string _message;
+
+            public updatePropertygridEventArgs(string message)
+            {
+                _message = message;
+            }
+        }
+
         public enum tagobservationType : int
         {
             NtagObersvation = 0,

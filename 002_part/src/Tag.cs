@@ -1,10 +1,13 @@
 using System;
+using System.Collections;
 namespace LLRP
 {
 	public class Tag
 	{
 		private string epc;
 		private int count;
+		private ArrayList readers = new ArrayList();
+		private bool active;
 		
 		public Tag(string epc)
 		{
@@ -25,6 +28,17 @@ namespace LLRP
 		public string GetEPC()
 		{
 			return epc;
+		}
+		
+		public ArrayList Readers
+		{
+			get { return readers; }
+		}
+		
+		public bool Active
+		{
+			get { return active; }
+			set { active = value; }
 		}
 		
 		public bool CompareEPC(string otherEpc)

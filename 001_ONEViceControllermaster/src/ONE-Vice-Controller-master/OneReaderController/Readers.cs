@@ -297,7 +297,7 @@ namespace OneReaderController
                 {
                     foreach (PARAM_TagReportData rep in msg.TagReportData)
                     {
-                        if ((((PARAM_EPC_96)rep.EPCParameter[0]).EPC.ToHexString() == tag.EPC.ToString()))
+                        if ((((PARAM_EPC_96)rep.EPCParameter[0]).EPC.ToHexString() == tag.GetEPC()))
                         {
                             Active = true;
                         }

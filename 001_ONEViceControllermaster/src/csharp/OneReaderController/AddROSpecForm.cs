@@ -2,6 +2,7 @@ using System;
 using System.ComponentModel;
 using System.Windows.Forms;
 using LLRP;
+using DataType = LLRP.DataType;
 
 namespace OneReaderController
 {
