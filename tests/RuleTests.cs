@@ -160,7 +160,8 @@ namespace OneReaderController.Tests
         {
             SetReaderConfig form = Open(2);
             SetReaderConfig_GPIPortCurrentState_Param gpi = (SetReaderConfig_GPIPortCurrentState_Param)Grid(form, "GPIPortPropertygrid");
-            Assert.Equal(2, gpi.PublicProperties.Count);
+            GridItem shown = Window.Find<PropertyGrid>(form, "GPIPortPropertygrid").SelectedGridItem;
+            Assert.Equal(2, shown.Parent.Parent.GridItems.Count);
             Assert.Equal(4, ((SetReaderConfig_GPOWriteData_Param)Grid(form, "GPOWriteDataPropertygrid")).PublicProperties.Count);
             gpi.Port2 = true;
             ((SetReaderConfig_AntennaProperties)Grid(form, "AntennaPropertiesPropertyGrid")).Gain3 = 7;

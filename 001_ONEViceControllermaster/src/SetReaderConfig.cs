@@ -573,8 +573,6 @@ namespace OneReaderController
 
             EventAndReportPropertygrid.SelectedObject = EventAndReportParams;
 
-            GPOWriteDataPropertygrid.SelectedObject = GPOWriteParams;
-
             if (Form1.SelectedReader.NumGPO == 0)
             {
                 EnableGPOWriteDataCheckbox.Checked = false;
@@ -589,7 +587,7 @@ namespace OneReaderController
                 }
             }
 
-            GPIPortPropertygrid.SelectedObject = GPIPortParams;
+            GPOWriteDataPropertygrid.SelectedObject = GPOWriteParams;
 
             if (Form1.SelectedReader.NumGPI == 0)
             {
@@ -604,12 +602,14 @@ namespace OneReaderController
                 }
             }
 
-            AntennaPropertiesPropertyGrid.SelectedObject = AntennaPropertiesParams;
+            GPIPortPropertygrid.SelectedObject = GPIPortParams;
+
             for (int i = 1; i <= Form1.SelectedReader.maxAntenna; i++)
             {
                 AntennaPropertiesParams.PublicProperties.Add(new myProperty("Gain" + i, "Antenna " + i));
                 AntennaPropertiesParams.PublicProperties.Add(new myProperty("Connected" + i, "Antenna " + i));
             }
+            AntennaPropertiesPropertyGrid.SelectedObject = AntennaPropertiesParams;
         }
 
         private void EnableReaderEventNotificationCheckBox_CheckedChanged(object sender, System.EventArgs e)

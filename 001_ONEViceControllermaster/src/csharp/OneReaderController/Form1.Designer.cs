@@ -159,14 +159,14 @@ namespace OneReaderController
             this.ROSpecListBox.FormattingEnabled = true;
             this.ROSpecListBox.Location = new System.Drawing.Point(194, 12);
             this.ROSpecListBox.Name = "ROSpecListBox";
-            this.ROSpecListBox.Size = new System.Drawing.Size(150, 316);
+            this.ROSpecListBox.Size = new System.Drawing.Size(160, 316);
             this.ROSpecListBox.TabIndex = 13;
             // 
             // EnableROSpecButton
             // 
             this.EnableROSpecButton.Location = new System.Drawing.Point(194, 337);
             this.EnableROSpecButton.Name = "EnableROSpecButton";
-            this.EnableROSpecButton.Size = new System.Drawing.Size(72, 23);
+            this.EnableROSpecButton.Size = new System.Drawing.Size(77, 23);
             this.EnableROSpecButton.TabIndex = 14;
             this.EnableROSpecButton.Text = "Enable";
             this.EnableROSpecButton.UseVisualStyleBackColor = true;
@@ -174,9 +174,9 @@ namespace OneReaderController
             // 
             // StartROSpecButton
             // 
-            this.StartROSpecButton.Location = new System.Drawing.Point(272, 337);
+            this.StartROSpecButton.Location = new System.Drawing.Point(277, 337);
             this.StartROSpecButton.Name = "StartROSpecButton";
-            this.StartROSpecButton.Size = new System.Drawing.Size(72, 23);
+            this.StartROSpecButton.Size = new System.Drawing.Size(77, 23);
             this.StartROSpecButton.TabIndex = 15;
             this.StartROSpecButton.Text = "Start";
             this.StartROSpecButton.UseVisualStyleBackColor = true;
@@ -186,7 +186,7 @@ namespace OneReaderController
             // 
             this.StopROSpecButton.Location = new System.Drawing.Point(194, 366);
             this.StopROSpecButton.Name = "StopROSpecButton";
-            this.StopROSpecButton.Size = new System.Drawing.Size(72, 23);
+            this.StopROSpecButton.Size = new System.Drawing.Size(77, 23);
             this.StopROSpecButton.TabIndex = 16;
             this.StopROSpecButton.Text = "Stop";
             this.StopROSpecButton.UseVisualStyleBackColor = true;
@@ -194,9 +194,9 @@ namespace OneReaderController
             // 
             // DisableROSpecButton
             // 
-            this.DisableROSpecButton.Location = new System.Drawing.Point(272, 366);
+            this.DisableROSpecButton.Location = new System.Drawing.Point(277, 366);
             this.DisableROSpecButton.Name = "DisableROSpecButton";
-            this.DisableROSpecButton.Size = new System.Drawing.Size(72, 23);
+            this.DisableROSpecButton.Size = new System.Drawing.Size(77, 23);
             this.DisableROSpecButton.TabIndex = 17;
             this.DisableROSpecButton.Text = "Disable";
             this.DisableROSpecButton.UseVisualStyleBackColor = true;
@@ -206,7 +206,7 @@ namespace OneReaderController
             // 
             this.DeleteROSpecButton.Location = new System.Drawing.Point(194, 395);
             this.DeleteROSpecButton.Name = "DeleteROSpecButton";
-            this.DeleteROSpecButton.Size = new System.Drawing.Size(72, 23);
+            this.DeleteROSpecButton.Size = new System.Drawing.Size(77, 23);
             this.DeleteROSpecButton.TabIndex = 18;
             this.DeleteROSpecButton.Text = "Delete";
             this.DeleteROSpecButton.UseVisualStyleBackColor = true;
@@ -214,9 +214,9 @@ namespace OneReaderController
             // 
             // SynchroniseButton
             // 
-            this.SynchroniseButton.Location = new System.Drawing.Point(272, 395);
+            this.SynchroniseButton.Location = new System.Drawing.Point(277, 395);
             this.SynchroniseButton.Name = "SynchroniseButton";
-            this.SynchroniseButton.Size = new System.Drawing.Size(72, 23);
+            this.SynchroniseButton.Size = new System.Drawing.Size(77, 23);
             this.SynchroniseButton.TabIndex = 19;
             this.SynchroniseButton.Text = "Synchronise";
             this.SynchroniseButton.UseVisualStyleBackColor = true;
@@ -226,21 +226,21 @@ namespace OneReaderController
             // 
             this.TagListBox.FormattingEnabled = true;
             this.TagListBox.HorizontalScrollbar = true;
-            this.TagListBox.Location = new System.Drawing.Point(356, 12);
+            this.TagListBox.Location = new System.Drawing.Point(366, 12);
             this.TagListBox.Name = "TagListBox";
-            this.TagListBox.Size = new System.Drawing.Size(272, 407);
+            this.TagListBox.Size = new System.Drawing.Size(322, 407);
             this.TagListBox.TabIndex = 20;
             // 
             // StatusLabel
             // 
             this.StatusLabel.Location = new System.Drawing.Point(12, 428);
             this.StatusLabel.Name = "StatusLabel";
-            this.StatusLabel.Size = new System.Drawing.Size(616, 13);
+            this.StatusLabel.Size = new System.Drawing.Size(676, 17);
             this.StatusLabel.TabIndex = 21;
             // 
             // Form1
             // 
-            this.ClientSize = new System.Drawing.Size(640, 450);
+            this.ClientSize = new System.Drawing.Size(700, 450);
             this.Controls.Add(this.StatusLabel);
             this.Controls.Add(this.TagListBox);
             this.Controls.Add(this.SynchroniseButton);
