@@ -11,7 +11,7 @@ namespace OneReaderController.Tests
     public class JobTests
     {
         const string EPC1 = "300833B2DDD9014000000001";
-        const string EPC2 = "300833B2DDD9014000000002";
+        const string EPC2 = "300833B2DDD90140000000000000000A"; // 128 bits
 
         [Fact]
         public void RegisteredReadersArePickedByTheirListEntry()
@@ -109,6 +109,14 @@ namespace OneReaderController.Tests
                     Assert.Contains("M_Success", Window.Find<Label>(form, "StatusLabel").Text);
                 }
 
+                Window.Click(form, "DisconnectButton");
+                foreach (string button in new string[] { "EnableROSpecButton", "StartROSpecButton", "StopROSpecButton", "DisableROSpecButton", "DeleteROSpecButton" })
+                {
+                    Window.ROSpec(form, 0, button);
+                    Assert.Equal("The reader did not answer", Window.Find<Label>(form, "StatusLabel").Text);
+                    Assert.Equal("1 - Disabled", list.Items[0]);
+                }
+                Window.Click(form, "ConnectButton");
                 Window.ROSpec(form, 0, "DeleteROSpecButton");
                 Assert.Empty(list.Items);
                 Assert.Empty(Form1.SelectedReader.Synchronise().ROSpec);
@@ -158,6 +166,12 @@ namespace OneReaderController.Tests
                 Window.ROSpec(form, 0, "StartROSpecButton");
                 Window.WaitFor(delegate { return ((Tag)Form1.TagList[0]).GetCount() == 2; });
                 Assert.Equal("EPC = " + EPC1 + ",    Count = 2", tags.Items[0]);
+                Assert.Equal("EPC = " + EPC2 + ",    Count = 2", tags.Items[1]);
+
+                reader.SetTags();
+                Window.ROSpec(form, 0, "StopROSpecButton");
+                Window.ROSpec(form, 0, "StartROSpecButton");
+                Window.WaitFor(delegate { return tags.Items.Count == 0; });
                 Assert.Equal(2, Form1.TagList.Count);
             }
         }

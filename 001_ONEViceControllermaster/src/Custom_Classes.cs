@@ -396,7 +396,7 @@ namespace OneReaderController
                         {
                             PublicProperties.Add(new myProperty("TagObservationTriggerType", "Tag Observation Parameters"));
                             PublicProperties.Add(new myProperty("TagObservationTimeout", "Tag Observation Parameters"));
-                            PublicProperties.Add(new myProperty("NumberOfTag", "Tag Observation Parameters"));
+                            TagObservationTriggerType = _tagOberservationTriggerType;
                             break;
                         }
                 }

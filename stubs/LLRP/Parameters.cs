@@ -247,4 +247,10 @@ namespace LLRP
     {
         public LLRPBitArray EPC;
     }
+
+    [Serializable]
+    public class PARAM_EPCData
+    {
+        public LLRPBitArray EPC;
+    }
 }

@@ -162,14 +162,26 @@ namespace Reader
                 string epc = line.Trim();
                 if (epc.Length == 0)
                     continue;
-                PARAM_EPC_96 param = new PARAM_EPC_96();
-                param.EPC = LLRPBitArray.FromHexString(epc);
                 PARAM_TagReportData data = new PARAM_TagReportData();
-                data.EPCParameter.Add(param);
+                if (epc.Length == 24)
+                {
+                    PARAM_EPC_96 param = new PARAM_EPC_96();
+                    param.EPC = LLRPBitArray.FromHexString(epc);
+                    data.EPCParameter.Add(param);
+                }
+                else
+                {
+                    // an EPC of another length than 96 bits
+                    PARAM_EPCData param = new PARAM_EPCData();
+                    param.EPC = LLRPBitArray.FromHexString(epc);
+                    data.EPCParameter.Add(param);
+                }
                 tags.Add(data);
             }
             MSG_RO_ACCESS_REPORT report = new MSG_RO_ACCESS_REPORT();
-            report.TagReportData = (PARAM_TagReportData[])tags.ToArray(typeof(PARAM_TagReportData));
+            // a report without tags holds no tag data, as the toolkit decodes it
+            if (tags.Count > 0)
+                report.TagReportData = (PARAM_TagReportData[])tags.ToArray(typeof(PARAM_TagReportData));
             Message.Write(stream, report);
             Console.WriteLine("MSG_RO_ACCESS_REPORT " + tags.Count + " tags");
         }

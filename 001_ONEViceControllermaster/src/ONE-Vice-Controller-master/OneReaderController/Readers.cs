@@ -205,6 +205,7 @@ namespace OneReaderController
             MSG_ENABLE_ROSPEC EnableMsg = new MSG_ENABLE_ROSPEC();
             EnableMsg.ROSpecID = ROSpecID;
             MSG_ENABLE_ROSPEC_RESPONSE respEnableSpec = _llrpDestPoint.ENABLE_ROSPEC(EnableMsg, out ErrMsg, 3000);
+            if (respEnableSpec == null) return "The reader did not answer";
             if (respEnableSpec.LLRPStatus.StatusCode == ENUM_StatusCode.M_Success)
             {
                 _ROSpecArrayList.Search(ROSpecID).Status = ENUM_ROSpecState.Inactive;
@@ -218,6 +219,7 @@ namespace OneReaderController
             MSG_START_ROSPEC StartMsg = new MSG_START_ROSPEC();
             StartMsg.ROSpecID = ROSpecID;
             MSG_START_ROSPEC_RESPONSE respStartSpec = _llrpDestPoint.START_ROSPEC(StartMsg, out ErrMsg, 3000);
+            if (respStartSpec == null) return "The reader did not answer";
             if (respStartSpec.LLRPStatus.StatusCode == ENUM_StatusCode.M_Success)
             {
                 _ROSpecArrayList.Search(ROSpecID).Status = ENUM_ROSpecState.Active;
@@ -233,6 +235,7 @@ namespace OneReaderController
             MSG_STOP_ROSPEC StopMsg = new MSG_STOP_ROSPEC();
             StopMsg.ROSpecID = ROSpecID;
             MSG_STOP_ROSPEC_RESPONSE respStopSpec = _llrpDestPoint.STOP_ROSPEC(StopMsg, out ErrMsg, 3000);
+            if (respStopSpec == null) return "The reader did not answer";
             if (respStopSpec.LLRPStatus.StatusCode == ENUM_StatusCode.M_Success)
             {
                 _ROSpecArrayList.Search(ROSpecID).Status = ENUM_ROSpecState.Inactive;
@@ -247,6 +250,7 @@ namespace OneReaderController
             MSG_DISABLE_ROSPEC DisableMsg = new MSG_DISABLE_ROSPEC();
             DisableMsg.ROSpecID = ROSpecID;
             MSG_DISABLE_ROSPEC_RESPONSE respDisableSpec = _llrpDestPoint.DISABLE_ROSPEC(DisableMsg, out ErrMsg, 3000);
+            if (respDisableSpec == null) return "The reader did not answer";
             if (respDisableSpec.LLRPStatus.StatusCode == ENUM_StatusCode.M_Success)
                 _ROSpecArrayList.Search(ROSpecID).Status = ENUM_ROSpecState.Disabled;
             return respDisableSpec.LLRPStatus.StatusCode.ToString();
@@ -257,6 +261,7 @@ namespace OneReaderController
             MSG_DELETE_ROSPEC DeleteMsg = new MSG_DELETE_ROSPEC();
             DeleteMsg.ROSpecID = ROSpecID;
             MSG_DELETE_ROSPEC_RESPONSE respDeleteSpec = _llrpDestPoint.DELETE_ROSPEC(DeleteMsg, out ErrMsg, 3000);
+            if (respDeleteSpec == null) return "The reader did not answer";
             return respDeleteSpec.LLRPStatus.StatusCode.ToString();
         }
 
@@ -295,9 +300,10 @@ namespace OneReaderController
                 Boolean Active = false;
                 if (tag.Readers.Contains(this))
                 {
-                    foreach (PARAM_TagReportData rep in msg.TagReportData)
+                    foreach (PARAM_TagReportData rep in (msg.TagReportData ?? new PARAM_TagReportData[0]))
                     {
-                        if ((((PARAM_EPC_96)rep.EPCParameter[0]).EPC.ToHexString() == tag.GetEPC()))
+                        Object epc = rep.EPCParameter[0];
+                        if (((epc is PARAM_EPC_96 ? ((PARAM_EPC_96)epc).EPC : ((PARAM_EPCData)epc).EPC).ToHexString() == tag.GetEPC()))
                         {
                             Active = true;
                         }

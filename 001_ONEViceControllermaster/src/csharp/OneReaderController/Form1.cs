@@ -23,7 +23,13 @@ namespace OneReaderController
 
         private void AddReaderButton_Click(object sender, EventArgs e)
         {
-            Readers reader = new Readers(ReaderIPTextBox.Text, ReaderNameTextBox.Text, Convert.ToInt32(ReaderPortTextBox.Text));
+            Int32 port;
+            if (!Int32.TryParse(ReaderPortTextBox.Text, out port))
+            {
+                StatusLabel.Text = "The port must be a number";
+                return;
+            }
+            Readers reader = new Readers(ReaderIPTextBox.Text, ReaderNameTextBox.Text, port);
             readers.Add(reader);
             ReadersListBox.Items.Add(reader.Denomination);
             // the reports arrive on the receiver thread: hand them to the UI thread
@@ -191,9 +197,10 @@ namespace OneReaderController
         // Counts the tags of a report of the reader and shows the active ones (UI thread)
         private void ProcessRoAccessReport(Readers reader, MSG_RO_ACCESS_REPORT msg)
         {
-            foreach (PARAM_TagReportData rep in msg.TagReportData)
+            foreach (PARAM_TagReportData rep in (msg.TagReportData ?? new PARAM_TagReportData[0]))
             {
-                String epc = ((PARAM_EPC_96)rep.EPCParameter[0]).EPC.ToHexString();
+                Object param = rep.EPCParameter[0];
+                String epc = (param is PARAM_EPC_96 ? ((PARAM_EPC_96)param).EPC : ((PARAM_EPCData)param).EPC).ToHexString();
                 Tag found = null;
                 foreach (Tag tag in TagList)
                 {

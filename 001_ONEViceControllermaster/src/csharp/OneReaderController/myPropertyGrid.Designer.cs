@@ -39,6 +39,7 @@ namespace OneReaderController
 
     public class myTab : System.Windows.Forms.Design.PropertyTab
     {
+        private System.Drawing.Bitmap bitmap = new System.Drawing.Bitmap(16,16);
         public myTab() {}
         public override System.ComponentModel.PropertyDescriptorCollection GetProperties(Object component, Attribute[] attributes)
         {
@@ -72,7 +73,7 @@ namespace OneReaderController
 
         public override System.Drawing.Bitmap Bitmap
         {
-            get { return new System.Drawing.Bitmap(16,16); }
+            get { return bitmap; }
         }
     }
 }
