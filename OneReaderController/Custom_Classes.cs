@@ -47,7 +47,7 @@ namespace OneReaderController
         /// <summary>
         /// Properties that are displayed.
         /// </summary>
-        PropertyList GPOList = new PropertyList();
+        PropertyList _propertyList = new PropertyList();
 
 
         /******************************************************/
@@ -693,11 +693,11 @@ namespace OneReaderController
         {
             get
             {
-                return GPOList;
+                return _propertyList;
             }
             set
             {
-                GPOList = value;
+                _propertyList = value;
             }
         }
         #endregion

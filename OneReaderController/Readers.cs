@@ -277,9 +277,9 @@ namespace OneReaderController
 
         public Boolean matchROSpecID(UInt32 id)
         {
-            foreach (ReaderOSpec reader in _ROSpecArrayList)
+            foreach (ReaderOSpec rospec in _ROSpecArrayList)
             {
-                if (reader.Id == id) return true;
+                if (rospec.Id == id) return true;
             }
             return false;
         }

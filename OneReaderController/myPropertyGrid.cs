@@ -49,17 +49,17 @@ namespace OneReaderController
             else
                 pdc = TypeDescriptor.GetProperties(component);
 
-            ICustomClass P1 = (ICustomClass)component;
-            PropertyDescriptor[] P2 = new PropertyDescriptor[P1.PublicProperties.Count];
+            ICustomClass customClass = (ICustomClass)component;
+            PropertyDescriptor[] shown = new PropertyDescriptor[customClass.PublicProperties.Count];
 
-            for (int i = 0; i < P1.PublicProperties.Count; i++)
+            for (int i = 0; i < customClass.PublicProperties.Count; i++)
             {
-                PropertyDescriptor P = pdc.Find(P1.PublicProperties[i].Name, true);
+                PropertyDescriptor descriptor = pdc.Find(customClass.PublicProperties[i].Name, true);
                 //we must specify its category so it can be displayed
-                P2[i] = TypeDescriptor.CreateProperty(P.ComponentType, P, new CategoryAttribute(P1.PublicProperties[i].Category));
+                shown[i] = TypeDescriptor.CreateProperty(descriptor.ComponentType, descriptor, new CategoryAttribute(customClass.PublicProperties[i].Category));
             }
                 
-            return new PropertyDescriptorCollection(P2);
+            return new PropertyDescriptorCollection(shown);
         }
         public override System.ComponentModel.PropertyDescriptorCollection GetProperties(Object component)
         {
