@@ -747,7 +747,7 @@ namespace OneReaderController
         public Readers Search(string denomination)
         {
             string[] denom = denomination.Split(delimiterChars);
-            string newdenomination = denom[denom.Length - 2].ToString();
+            string newdenomination = denom[denom.Length - 2];
             foreach (Readers reader in this)
                 if (reader.readerIP == newdenomination)
                 {

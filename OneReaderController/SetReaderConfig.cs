@@ -795,7 +795,7 @@ namespace OneReaderController
             if (EnableGPOWriteDataCheckbox.Checked)
             {/*EnableGPOWriteDataCheckbox*/
                 int i = 0;
-                msg.GPOWriteData = new LLRP.PARAM_GPOWriteData[(int)Form1.SelectedReader.NumGPO];
+                msg.GPOWriteData = new LLRP.PARAM_GPOWriteData[Form1.SelectedReader.NumGPO];
                 for (i = 0; i < Form1.SelectedReader.NumGPO; i++)
                 {
                     msg.GPOWriteData[i] = new LLRP.PARAM_GPOWriteData();
@@ -807,7 +807,7 @@ namespace OneReaderController
             if (EnableGPIPortCurrentStateCheckbox.Checked)
             {/*EnableGPIPortCurrentStateCheckbox*/
                 int i = 0;
-                msg.GPIPortCurrentState = new LLRP.PARAM_GPIPortCurrentState[(int)Form1.SelectedReader.NumGPI];
+                msg.GPIPortCurrentState = new LLRP.PARAM_GPIPortCurrentState[Form1.SelectedReader.NumGPI];
                 for (i = 0; i < Form1.SelectedReader.NumGPI; i++)
                 {
                     msg.GPIPortCurrentState[i] = new LLRP.PARAM_GPIPortCurrentState();
@@ -819,7 +819,7 @@ namespace OneReaderController
             if (EnableAntennaPropertiesCheckbox.Checked)
             {/*EnableAntennaPropertiesCheckbox*/
                 int i = 0;
-                msg.AntennaProperties = new LLRP.PARAM_AntennaProperties[(int)Form1.SelectedReader.maxAntenna];
+                msg.AntennaProperties = new LLRP.PARAM_AntennaProperties[Form1.SelectedReader.maxAntenna];
                 for (i = 0; i < Form1.SelectedReader.maxAntenna; i++)
                 {
                     msg.AntennaProperties[i] = new LLRP.PARAM_AntennaProperties();

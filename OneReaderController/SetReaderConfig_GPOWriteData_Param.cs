@@ -42,11 +42,7 @@ namespace OneReaderController
         }
         public bool GPOData1
         {
-            get
-            {
-                bool X = _data[1];
-                return X;
-            }
+            get { return _data[1]; }
             set { _data[1] = value; }
         }
         public ushort PortNumber2
@@ -56,11 +52,7 @@ namespace OneReaderController
         }
         public bool GPOData2
         {
-            get 
-            {
-                bool X = _data[2];
-                return X;
-            }
+            get { return _data[2]; }
             set { _data[2] = value; }
         }
         public ushort PortNumber3
@@ -70,11 +62,7 @@ namespace OneReaderController
         }
         public bool GPOData3
         {
-            get 
-            {
-                bool X = _data[3];
-                return X;
-            }
+            get { return _data[3]; }
             set { _data[3] = value; }
         }
         public ushort PortNumber4
@@ -84,11 +72,7 @@ namespace OneReaderController
         }
         public bool GPOData4
         {
-            get 
-            {
-                bool X = _data[4];
-                return X;
-            }
+            get { return _data[4]; }
             set { _data[4] = value; }
         }
         public ushort PortNumber5
@@ -98,11 +82,7 @@ namespace OneReaderController
         }
         public bool GPOData5
         {
-            get 
-            {
-                bool X = _data[5];
-                return X;
-            }
+            get { return _data[5]; }
             set { _data[5] = value; }
         }
         public ushort PortNumber6
@@ -112,11 +92,7 @@ namespace OneReaderController
         }
         public bool GPOData6
         {
-            get 
-            {
-                bool X = _data[6];
-                return X;
-            }
+            get { return _data[6]; }
             set { _data[6] = value; }
         }
         public ushort PortNumber7
@@ -126,11 +102,7 @@ namespace OneReaderController
         }
         public bool GPOData7
         {
-            get 
-            {
-                bool X = _data[7];
-                return X;
-            }
+            get { return _data[7]; }
             set { _data[7] = value; }
         }
         public ushort PortNumber8
@@ -140,11 +112,7 @@ namespace OneReaderController
         }
         public bool GPOData8
         {
-            get 
-            {
-                bool X = _data[8];
-                return X;
-            }
+            get { return _data[8]; }
             set { _data[8] = value; }
         }
 

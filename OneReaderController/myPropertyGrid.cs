@@ -32,8 +32,7 @@ namespace OneReaderController
 
         protected override System.Windows.Forms.Design.PropertyTab CreatePropertyTab(Type tabType)
         {
-            myTab MyTab = new myTab();
-            return MyTab;
+            return new myTab();
         }
     }
 
