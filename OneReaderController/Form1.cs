@@ -199,8 +199,7 @@ namespace OneReaderController
         {
             foreach (PARAM_TagReportData rep in (msg.TagReportData ?? new PARAM_TagReportData[0]))
             {
-                Object param = rep.EPCParameter[0];
-                String epc = (param is PARAM_EPC_96 ? ((PARAM_EPC_96)param).EPC : ((PARAM_EPCData)param).EPC).ToHexString();
+                String epc = Readers.ReportedEPC(rep);
                 Tag found = null;
                 foreach (Tag tag in TagList)
                 {

@@ -292,6 +292,13 @@ namespace OneReaderController
             return resp;
         }
 
+        // The EPC of a tag report, whether the reader sent it as EPC_96 or as EPCData
+        public static String ReportedEPC(PARAM_TagReportData rep)
+        {
+            Object epc = rep.EPCParameter[0];
+            return (epc is PARAM_EPC_96 ? ((PARAM_EPC_96)epc).EPC : ((PARAM_EPCData)epc).EPC).ToHexString();
+        }
+
         // Function that updates the active tag list
         public void updateTagStatus(MSG_RO_ACCESS_REPORT msg)
         {
@@ -302,8 +309,7 @@ namespace OneReaderController
                 {
                     foreach (PARAM_TagReportData rep in (msg.TagReportData ?? new PARAM_TagReportData[0]))
                     {
-                        Object epc = rep.EPCParameter[0];
-                        if (((epc is PARAM_EPC_96 ? ((PARAM_EPC_96)epc).EPC : ((PARAM_EPCData)epc).EPC).ToHexString() == tag.GetEPC()))
+                        if (ReportedEPC(rep) == tag.GetEPC())
                         {
                             Active = true;
                         }
