@@ -177,6 +177,7 @@ namespace OneReaderController
         private void AddROSpecParams_updateNeeded(object senders, EventArgs e)
         {
             AddROSpecPropertyGrid.SelectedObject = AddROSpecParams;
+            AddROSpecPropertyGrid.Refresh();
         }
     }
 

@@ -23,7 +23,14 @@ namespace OneReaderController.Tests
 
         private bool Shows(string property)
         {
-            return param.PublicProperties[property] != null;
+            GridItem root = Window.Find<PropertyGrid>(form, "AddROSpecPropertyGrid").SelectedGridItem;
+            while (root.Parent != null)
+                root = root.Parent;
+            foreach (GridItem category in root.GridItems)
+                foreach (GridItem row in category.GridItems)
+                    if (row.Label == property)
+                        return true;
+            return false;
         }
 
         private PARAM_ROSpec Validate()
@@ -86,6 +93,9 @@ namespace OneReaderController.Tests
             param.MemoryBankString = AddRospec_Param.MemoryBankType.EPC;
             param.PointerHexa = "1A";
             param.TagMaskString = "ab12";
+            param.UseTagFiltering = false;
+            Assert.False(Shows("MemoryBankString") || Shows("TagMaskString"));
+            param.UseTagFiltering = true;
 
             PARAM_AISpec aispec = (PARAM_AISpec)Validate().SpecParameter[0];
             PARAM_C1G2InventoryCommand command = (PARAM_C1G2InventoryCommand)
@@ -95,9 +105,6 @@ namespace OneReaderController.Tests
             Assert.True(mask.MB[1]);
             Assert.Equal(26, mask.Pointer);
             Assert.Equal("AB12", mask.TagMask.ToHexString());
-
-            param.UseTagFiltering = false;
-            Assert.False(Shows("MemoryBankString") || Shows("TagMaskString"));
         }
 
         [Fact]
